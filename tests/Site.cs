@@ -110,7 +110,7 @@ public class Browser
             fields[a["name"]] = a.GetValueOrDefault("value", type == "checkbox" ? "on" : "");
         }
         foreach (Match m in Regex.Matches(Html, "<textarea\\s([^>]*)>(.*?)</textarea>", RegexOptions.Singleline))
-            fields[Attributes(m.Groups[1].Value)["name"]] = WebUtility.HtmlDecode(m.Groups[2].Value.StartsWith("\r\n") ? m.Groups[2].Value[2..] : m.Groups[2].Value);
+            fields[Attributes(m.Groups[1].Value)["name"]] = WebUtility.HtmlDecode(Regex.Replace(m.Groups[2].Value, "^\r?\n", ""));
         foreach (Match m in Regex.Matches(Html, "<select\\s([^>]*)>(.*?)</select>", RegexOptions.Singleline))
         {
             var a = Attributes(m.Groups[1].Value);

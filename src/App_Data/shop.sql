@@ -41,8 +41,7 @@ INSERT INTO BaseTable(BaseType, TypeName, BaseName, BaseNo, BaseMemo, Sort) VALU
 ('08', '物流公司', '中通快递', '02', '', 2),
 ('09', '产品单位', '个', '01', '', 1),
 ('09', '产品单位', '箱', '02', '', 2),
-('10', '省份', '广东', '01', '', 1),
-('10', '省份', '浙江', '02', '', 2);
+('10', '省份', '广东', '01', '', 1);
 
 -- 密码为MD5：admin/admin888（全部权限），staff/staff888（没有权限）
 INSERT INTO UserInfo(UserName, Upwd, HeadFlag, MemuRight) VALUES
