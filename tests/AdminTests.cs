@@ -22,7 +22,7 @@ public class AdminTests(Site site)
     public void PageWithoutRightSendsToFrameMainErr2()
     {
         var staff = site.SignIn("staff", "staff888");
-        staff.Get("admin/Base/Message.aspx");
+        staff.Get("admin/Base/BaseTable.aspx?type=09");
         Assert.Equal("/admin/FrameMain.aspx?Err=2", staff.Url.PathAndQuery);
         Assert.Contains("没有访问该页面的权限", staff.Html);
     }
