@@ -29,7 +29,7 @@ public partial class admin_Base_fdqq : conn
     }
     protected void getFdqq()
     {
-        DataTable dtbqq = BLFdqq.getDtb("updateTn", " WHERE 1=1 ", " Uid,qqName,qqNo,case stype when '0' then 'QQ' when '1' then 'stype' when '2' then 'Msn' end as stype ");
+        DataTable dtbqq = BLFdqq.getDtb("updateTn", " WHERE 1=1 ", " Uid,qqName,qqNo,case stype when '0' then 'QQ' when '1' then 'Skype' when '2' then 'Msn' end as stype ");
         DataGrid1.DataSource = dtbqq;
         DataGrid1.DataBind();
         for (int i = 0; i < DataGrid1.Items.Count; i++)
