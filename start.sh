@@ -16,6 +16,7 @@ error_log $run/error.log;
 events {}
 http {
     access_log off;
+    charset utf-8;
     client_body_temp_path $run;
     client_body_buffer_size 1m;
     fastcgi_max_temp_file_size 0;

@@ -63,8 +63,8 @@ public class Site : IDisposable
 
     public void Dispose()
     {
-        process.Kill(true);
-        process.WaitForExit();
+        Process.Start("kill", process.Id.ToString()).WaitForExit();
+        if (!process.WaitForExit(10000)) process.Kill(true);
     }
 }
 
