@@ -49,6 +49,7 @@ public class AdminTests(Site site)
         var browser = site.SignIn("staff", "staff888");
         Assert.Contains("密码修改成功", ChangePassword(browser, "staff888", "newpass1", "newpass1"));
         Assert.Contains("top.location.href='../adminlogin.aspx'", browser.Html);
+        Assert.Contains("2|修改登录密码", Site.Sqlite("SELECT UserId, LogText FROM Logs"));
         Assert.EndsWith("/adminlogin.aspx", site.SignIn("staff", "staff888").Url.AbsolutePath);
         var again = site.SignIn("staff", "newpass1");
         Assert.EndsWith("/admin/FrameMain.aspx", again.Url.AbsolutePath);

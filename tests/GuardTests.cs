@@ -11,7 +11,7 @@ public class GuardTests(Site site)
         browser.Get("admin/Base/assembly.aspx");
         browser.Post(new() { ["txtassembly"] = "ABCD-1234" }, "button1");
         Assert.Contains("授权码错误", browser.Html);
-        Assert.Equal("|0", PayTemplateTests.Sqlite("SELECT assembly, IsAss FROM webBase"));
+        Assert.Equal("|0", Site.Sqlite("SELECT assembly, IsAss FROM webBase"));
         Assert.DoesNotContain("ABCD-1234", browser.Get("admin/Base/assembly.aspx"));
     }
 

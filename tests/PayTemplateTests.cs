@@ -13,13 +13,7 @@ public class PayTemplateTests(Site site)
         Assert.Contains("value=\"shop@example.com\"", browser.Html);
         browser.Post(new() { ["txtpayId"] = "2088222", ["txtpayPwd"] = "" }, "BtnArchive");
         Assert.Contains("value=\"2088222\"", browser.Html);
-        Assert.Equal("newkey", Sqlite("SELECT payPwd FROM OnlinePay"));
-    }
-
-    public static string Sqlite(string sql)
-    {
-        var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("sqlite3", $"\"{Site.Root}/src/App_Data/shop.db\" \"{sql}\"") { RedirectStandardOutput = true });
-        return p.StandardOutput.ReadToEnd().Trim();
+        Assert.Equal("newkey", Site.Sqlite("SELECT payPwd FROM OnlinePay"));
     }
 
     [Fact]

@@ -61,6 +61,13 @@ public class Site : IDisposable
         return browser;
     }
 
+    /// <summary>Reads the site's database.</summary>
+    public static string Sqlite(string sql)
+    {
+        var p = Process.Start(new ProcessStartInfo("sqlite3", $"\"{Root}/src/App_Data/shop.db\" \"{sql}\"") { RedirectStandardOutput = true });
+        return p.StandardOutput.ReadToEnd().Trim();
+    }
+
     public void Dispose()
     {
         Process.Start("kill", process.Id.ToString()).WaitForExit();
