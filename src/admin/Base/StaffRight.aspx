@@ -2,6 +2,7 @@
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>员工权限</title>
+<style type="text/css">.itemList { margin-left: 20px; }</style>
 <script type="text/javascript">
 function boxes() { return document.querySelectorAll("input[id^='chkFisrt_']"); }
 // 勾选或清除一个菜单下的全部菜单
