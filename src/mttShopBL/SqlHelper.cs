@@ -31,10 +31,10 @@ namespace mttShopBL
             try
             {
                 using (SqliteCommand cmd = getCmd(sql, null))
+                using (cmd.Connection)
                 {
                     DataTable dt = new DataTable(name);
                     new SqliteDataAdapter(cmd).Fill(dt);
-                    cmd.Connection.Close();
                     return dt;
                 }
             }
@@ -47,10 +47,9 @@ namespace mttShopBL
         public static int Execute(string sql, ArrayList values)
         {
             using (SqliteCommand cmd = getCmd(sql, values))
+            using (cmd.Connection)
             {
-                int n = cmd.ExecuteNonQuery();
-                cmd.Connection.Close();
-                return n;
+                return cmd.ExecuteNonQuery();
             }
         }
     }
