@@ -26,4 +26,17 @@ public class StaffRightTests(Site site)
         staff.Get("admin/Base/BaseTable.aspx?type=08");
         Assert.Equal("/admin/FrameMain.aspx?Err=2", staff.Url.PathAndQuery);
     }
+
+    [Fact]
+    public void AnotherAdminsGroupDoesNotReachThisPage()
+    {
+        Site.Sqlite("INSERT INTO UserInfo(UserName, Upwd, HeadFlag, MemuRight) VALUES ('kefu', '', 'A00', ',admin,13,')");
+        var browser = site.SignIn();
+        browser.Get("admin/Base/StaffRight.aspx");
+        var other = site.SignIn();
+        other.Get("admin/Base/StaffRight.aspx");
+        other.PostBack("DropHeadFlag", new() { ["DropHeadFlag"] = "A01" });
+        browser.PostBack("DropStaffList", new() { ["DropStaffList"] = Site.Sqlite("SELECT Uid FROM UserInfo WHERE UserName='kefu'") });
+        Assert.Contains("value=\"13\" checked=\"ckecked\"", browser.Html);
+    }
 }

@@ -12,7 +12,7 @@ using SengGuipin;
 
 public partial class admin_Base_StaffRight : conn
 {
-    protected static string[] arrMemu = new string[1];
+    protected string[] arrMemu { get { return (string[])ViewState["arrMemu"]; } set { ViewState["arrMemu"] = value; } }
     clsCookie cookie = new clsCookie();
     protected void Page_Load(object sender, EventArgs e)
     {
