@@ -20,7 +20,7 @@ public class PayTemplateTests(Site site)
     public void TemplatePickSaveHtmlAndReadBack()
     {
         string path = Path.Combine(Site.Root, "src/templets/default/style.css");
-        byte[] original = File.ReadAllBytes(path);
+        byte[] original = File.ReadAllBytes(path), index = File.ReadAllBytes(path.Replace("style.css", "index.html"));
         try
         {
             var browser = site.SignIn();
@@ -28,6 +28,7 @@ public class PayTemplateTests(Site site)
             Assert.Contains("<td>style.css</td>", browser.Html);
             browser.PostBack("DataGrid1$ctl02$ctl00");
             Assert.Contains("body { font-size: 12px; }", browser.Html);
+            site.SignIn().Get("admin/Base/EditTemplate.aspx");
 
             string text = "<style>/* 模板 */ p { color: red; }</style>";
             browser.Post(new() { ["txtFile"] = text }, "BtnArchive");
@@ -40,6 +41,7 @@ public class PayTemplateTests(Site site)
         finally
         {
             File.WriteAllBytes(path, original);
+            File.WriteAllBytes(path.Replace("style.css", "index.html"), index);
         }
     }
 }

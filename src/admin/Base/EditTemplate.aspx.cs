@@ -12,7 +12,7 @@ using mttShopBL;
 public partial class admin_Base_EditTemplate : conn
 {
     clsCookie cookie = new clsCookie();
-    protected static string  strFileName = "";
+    protected string strFileName { get { return (string)ViewState["strFileName"]; } set { ViewState["strFileName"] = value; } }
     protected static string strFilePath = "";
     protected void Page_Load(object sender, EventArgs e)
     {
