@@ -196,12 +196,12 @@ public partial class admin_Base_Server_var : conn, IRequiresSessionState
             case "3"://小数
                 try
                 {
-                    Convert.ToDateTime(_txtVarValue.Text);
+                    Convert.ToDecimal(_txtVarValue.Text);
                     valueArr[0] = "'" + _txtVarValue.Text.Replace("'", "''") + "'";
                 }
                 catch (Exception)
                 {
-                    clsJavaScript.Show("時間格式錯誤");
+                    clsJavaScript.Show("小數格式錯誤");
                     return;
                 }
                 break;
