@@ -20,7 +20,8 @@ public class PayTemplateTests(Site site)
     public void TemplatePickSaveHtmlAndReadBack()
     {
         string path = Path.Combine(Site.Root, "src/templets/default/style.css");
-        byte[] original = File.ReadAllBytes(path), index = File.ReadAllBytes(path.Replace("style.css", "index.html"));
+        string indexPath = Path.Combine(Site.Root, "src/templets/default/index.html");
+        byte[] original = File.ReadAllBytes(path), index = File.ReadAllBytes(indexPath);
         try
         {
             var browser = site.SignIn();
@@ -41,7 +42,7 @@ public class PayTemplateTests(Site site)
         finally
         {
             File.WriteAllBytes(path, original);
-            File.WriteAllBytes(path.Replace("style.css", "index.html"), index);
+            File.WriteAllBytes(indexPath, index);
         }
     }
 }
