@@ -27,7 +27,7 @@ namespace SengGuipin
         /// <summary>
         /// 读取文件内容
         /// </summary>
-        public static string writeFile(string path, string encoding)
+        public static string readFile(string path, string encoding)
         {
             return File.Exists(path) ? File.ReadAllText(path, Encoding.GetEncoding(encoding)) : "";
         }
@@ -38,7 +38,7 @@ namespace SengGuipin
         /// <summary>
         /// 新建文件
         /// </summary>
-        public static void newsFile(string path, string text, string encoding)
+        public static void newFile(string path, string text, string encoding)
         {
             File.WriteAllBytes(path, Encoding.GetEncoding(encoding).GetBytes(text));
         }

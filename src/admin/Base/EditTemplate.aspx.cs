@@ -40,7 +40,7 @@ public partial class admin_Base_EditTemplate : conn
     /// </summary>
     protected void read()
     {
-        this.txtFile.Text = clsFileOperations.writeFile(strFilePath + strFileName, "utf-8");
+        this.txtFile.Text = clsFileOperations.readFile(strFilePath + strFileName, "utf-8");
     }
     protected void DataGrid1_SelectedIndexChanged(object sender, EventArgs e)
     {
@@ -53,7 +53,7 @@ public partial class admin_Base_EditTemplate : conn
     protected void BtnArchive_Click(object sender, EventArgs e)
     {
         clsFileOperations.DeleteFile(strFilePath + strFileName);
-        clsFileOperations.newsFile(strFilePath + strFileName, txtFile.Text, "utf-8");
+        clsFileOperations.newFile(strFilePath + strFileName, txtFile.Text, "utf-8");
         clsJavaScript.ShowAndRedirect("模板编辑成功！", "EditTemplate.aspx");
     }
     
