@@ -43,7 +43,7 @@ public partial class admin_Base_StaffRight : conn
             }
             if (this.DropHeadFlag.Items.Count > 0)
             {
-                DropSaffr();
+                DropStaff();
                 
             }
             showList();
@@ -51,11 +51,11 @@ public partial class admin_Base_StaffRight : conn
     }
     protected void DropHeadFlag_SelectedIndexChanged(object sender, EventArgs e)
     {
-        DropSaffr();
+        DropStaff();
         showList();
         cookie.AddCkeSession("DropHeadFlag", this.DropHeadFlag.SelectedValue);
     }
-    protected void DropSaffr()
+    protected void DropStaff()
     {
         DataTable dtb = BLUserInfo.getDtb("GetGroup", " WHERE HeadFlag='" + this.DropHeadFlag.SelectedValue.Replace("'", "''") + "'", "UserName,Uid,MemuRight");
         if (dtb == null) { return; }  
