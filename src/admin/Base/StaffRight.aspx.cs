@@ -16,7 +16,7 @@ public partial class admin_Base_StaffRight : conn
     clsCookie cookie = new clsCookie();
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!base.UserRight(base.Request.RawUrl.ToLower().Replace("/admin/", "")))
+        if (!UserRight(Request.RawUrl.ToLower().Replace("/admin/", "")))
         {
             Response.Redirect("../FrameMain.aspx?Err=2");
         }
