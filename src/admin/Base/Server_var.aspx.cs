@@ -57,7 +57,7 @@ public partial class admin_Base_Server_var : conn, IRequiresSessionState
     /// </summary>
     protected void EditData(object sender, DataGridCommandEventArgs e)
     {
-        DataGrid1.EditItemIndex = (int)e.Item.ItemIndex;
+        DataGrid1.EditItemIndex = e.Item.ItemIndex;
         getSystem_var();
 
     }
