@@ -20,11 +20,11 @@ public partial class admin_Base_fdqq : conn
     protected void BtnInsert_Click(object sender, EventArgs e)
     {
 
-        Md_Fdqq mtBoard = new Md_Fdqq();
-        mtBoard.qqName = "";
-        mtBoard.qqNo = "";
-        mtBoard.stype = 0;
-        BLFdqq.Insert(mtBoard);
+        Md_Fdqq mtFdqq = new Md_Fdqq();
+        mtFdqq.qqName = "";
+        mtFdqq.qqNo = "";
+        mtFdqq.stype = 0;
+        BLFdqq.Insert(mtFdqq);
         Response.Redirect("fdqq.aspx");
     }
     protected void getFdqq()
@@ -34,8 +34,8 @@ public partial class admin_Base_fdqq : conn
         DataGrid1.DataBind();
         for (int i = 0; i < DataGrid1.Items.Count; i++)
         {
-            LinkButton linkDbb = (LinkButton)DataGrid1.Items[i].FindControl("btnDelete");
-            clsJavaScript.ShowConfirm(linkDbb, "确认删除，删除后数据不可恢复！");
+            LinkButton linkDelete = (LinkButton)DataGrid1.Items[i].FindControl("btnDelete");
+            clsJavaScript.ShowConfirm(linkDelete, "确认删除，删除后数据不可恢复！");
         }
     }
     protected void EditData(Object sender, DataGridCommandEventArgs e)
@@ -84,8 +84,8 @@ public partial class admin_Base_fdqq : conn
 
         if (e.CommandName == "Delete")
         {
-            Literal lblname = (Literal)e.Item.FindControl("Uid");
-            string sqlWhere = "WHERE Uid=" + lblname.Text + "";
+            Literal litUid = (Literal)e.Item.FindControl("Uid");
+            string sqlWhere = "WHERE Uid=" + litUid.Text + "";
             BLFdqq.Delete(sqlWhere);
             getFdqq();
         }
@@ -96,15 +96,15 @@ public partial class admin_Base_fdqq : conn
 
         TextBox txtqqNo = (TextBox)e.Item.FindControl("txtqqNo");
         TextBox txtqqname = (TextBox)e.Item.FindControl("txtqqname");
-        Md_Fdqq mtBoard = new Md_Fdqq();
-        mtBoard.stype = Convert.ToInt32(dropstype.SelectedValue);
-        mtBoard.qqNo = clsCommon.FilterHTML(txtqqNo.Text, 15);
-        mtBoard.qqName = clsCommon.FilterHTML(txtqqname.Text, 15);
+        Md_Fdqq mtFdqq = new Md_Fdqq();
+        mtFdqq.stype = Convert.ToInt32(dropstype.SelectedValue);
+        mtFdqq.qqNo = clsCommon.FilterHTML(txtqqNo.Text, 15);
+        mtFdqq.qqName = clsCommon.FilterHTML(txtqqname.Text, 15);
 
-        Literal dentext = (Literal)e.Item.FindControl("Uid");
-        string strwhere = "WHERE Uid=" + dentext.Text;
+        Literal litUid = (Literal)e.Item.FindControl("Uid");
+        string strwhere = "WHERE Uid=" + litUid.Text;
 
-        BLFdqq.Update(mtBoard, strwhere);
+        BLFdqq.Update(mtFdqq, strwhere);
 
         Response.Redirect("fdqq.aspx");
     }
