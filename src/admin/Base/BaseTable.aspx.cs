@@ -67,7 +67,7 @@ public partial class admin_Base_BaseTable : conn, IRequiresSessionState
                 }
             }
             string strWhere = "";
-            DataTable dt = BLBaseTable.getDtb("sefs", strWhere, "distinct BaseType,TypeName");
+            DataTable dt = BLBaseTable.getDtb("GetBaseTypeTn", strWhere, "distinct BaseType,TypeName");
             DropBaseType.DataSource = dt;
             DropBaseType.DataBind();
             if (DropBaseType.Items.Count > 0)
