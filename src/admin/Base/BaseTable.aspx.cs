@@ -197,7 +197,7 @@ public partial class admin_Base_BaseTable : conn, IRequiresSessionState
         {//会员管理过来的非员工组
             try
             {
-                System.Convert.ToDouble(BaseMemo.Text);
+                Convert.ToDouble(BaseMemo.Text);
             }
             catch
             {
@@ -248,7 +248,7 @@ public partial class admin_Base_BaseTable : conn, IRequiresSessionState
         {//会员管理过来的非员工组
             try
             {
-                System.Convert.ToDouble(BaseMemo.Text);
+                Convert.ToDouble(BaseMemo.Text);
             }
             catch
             {
