@@ -23,7 +23,7 @@ public partial class admin_Base_StaffRight : conn
         
         if (!IsPostBack)
         {
-            string DropHeadFlag = cookie.CkeSession["DropHeadFlag"];
+            string strDropHeadFlag = cookie.CkeSession["DropHeadFlag"];
             string sqlWhere = "", sqlColumn = "";
             sqlWhere = " WHERE charIndex('A',BaseNo)>0 and BaseType='02' ORDER BY Sort";
             sqlColumn = "BaseName,BaseNo";
@@ -32,7 +32,7 @@ public partial class admin_Base_StaffRight : conn
             this.DropHeadFlag.DataBind();
             for (int i = 0; i < this.DropHeadFlag.Items.Count; i++)
             {
-                if (this.DropHeadFlag.Items[i].Value == DropHeadFlag)
+                if (this.DropHeadFlag.Items[i].Value == strDropHeadFlag)
                 {
                     this.DropHeadFlag.Items[i].Selected = true;
                 }
@@ -68,11 +68,11 @@ public partial class admin_Base_StaffRight : conn
             this.DropStaffList.Items[i].Value = dtb.Rows[i][1].ToString();
         }
 
-        string DropStaffList = cookie.CkeSession["DropStaffList"];
+        string strDropStaffList = cookie.CkeSession["DropStaffList"];
 
         for (int i = 0; i < this.DropStaffList.Items.Count; i++)
         {
-            if (this.DropStaffList.Items[i].Value == DropStaffList)
+            if (this.DropStaffList.Items[i].Value == strDropStaffList)
             {
                 this.DropStaffList.Items[i].Selected = true;
             }
